@@ -65,9 +65,7 @@ namespace WPFExcelReport
             exAgent.Company = "";
             exAgent.strExcelFile = strExcelFile;
 
-            // Month and day are not zero-padded, so 5 Nov and 15 Jan of one year both give e.g.
-            // "2024115".
-            string strDateTime = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString();
+            string strDateTime = DateTime.Now.ToString("yyyyMMdd");
             strSheetName = @"Development\后整理订单工艺表" + strDateTime + ".xls";
             strTime = DateTime.Now.ToShortTimeString().Replace(":", "");
 
