@@ -15,6 +15,7 @@ namespace WPFExcelReport
         private string strTemplate;
         private string strNewFile;
         private HSSFWorkbook workbook;
+        private ISheet sheet;
 
         public void Open(string path)
         {
@@ -23,6 +24,7 @@ namespace WPFExcelReport
             {
                 workbook = new HSSFWorkbook(stream);
             }
+            sheet = workbook.GetSheetAt(0);
         }
 
         /// <summary>
@@ -31,7 +33,7 @@ namespace WPFExcelReport
         /// </summary>
         public void CreateNewSheet(string fileName, string subDir, string time, string reserved1, string reserved2)
         {
-            fileName = fileName.Insert(fileName.LastIndexOf(".xls", StringComparison.OrdinalIgnoreCase), time);
+            fileName = fileName.Insert(fileName.LastIndexOf(".xls", StringComparison.Ordinal), time);
             strNewFile = Path.Combine(Path.GetDirectoryName(strTemplate), subDir, fileName);
         }
 
@@ -40,7 +42,6 @@ namespace WPFExcelReport
         /// </summary>
         public void SetCellValue(int row, int col, object value)
         {
-            ISheet sheet = workbook.GetSheetAt(0);
             IRow sheetRow = sheet.GetRow(row - 1) ?? sheet.CreateRow(row - 1);
             ICell cell = sheetRow.GetCell(col - 1) ?? sheetRow.CreateCell(col - 1);
             if (value is double || value is long || value is int || value is decimal)
