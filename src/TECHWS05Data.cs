@@ -47,28 +47,28 @@ namespace WPFExcelReport
                     // Latin-1 maps each char from U+0000 to U+00FF to one byte, so GetBytes gives
                     // back the raw bytes and gb2312 can decode them; a char above U+00FF turns
                     // into '?' and is lost.
-                    Encoding objC = Encoding.GetEncoding("ISO-8859-1"); 
+                    Encoding latin1 = Encoding.GetEncoding("ISO-8859-1"); 
                     byte[] btC;
                     String strC;
-                    Encoding objE = Encoding.GetEncoding("gb2312"); 
+                    Encoding gb2312 = Encoding.GetEncoding("gb2312"); 
 
                     foreach (DataRow dr in tempt.Tables["FINISHING_ORDER"].Rows) 
                     {
                         colName = "ABPBESCHICH";
                         // A DBNull value becomes an empty string here, so the column is stored as
                         // "" and not null.
-                        btC = objC.GetBytes(dr[colName].ToString().Trim());
-                        strC = objE.GetString(btC);
+                        btC = latin1.GetBytes(dr[colName].ToString().Trim());
+                        strC = gb2312.GetString(btC);
                         dr[colName] = strC;
                         
                         colName = "COMPOSITION";
-                        btC = objC.GetBytes(dr[colName].ToString().Trim());
-                        strC = objE.GetString(btC);
+                        btC = latin1.GetBytes(dr[colName].ToString().Trim());
+                        strC = gb2312.GetString(btC);
                         dr[colName] = strC;
 
                         colName = "FACTORY";
-                        btC = objC.GetBytes(dr[colName].ToString().Trim());
-                        strC = objE.GetString(btC);
+                        btC = latin1.GetBytes(dr[colName].ToString().Trim());
+                        strC = gb2312.GetString(btC);
                         dr[colName] = strC; 
                     }
                      
