@@ -48,8 +48,6 @@ namespace WPFExcelReport
                     // back the raw bytes and gb2312 can decode them; a char above U+00FF turns
                     // into '?' and is lost.
                     Encoding latin1 = Encoding.GetEncoding("ISO-8859-1"); 
-                    byte[] btC;
-                    String strC;
                     Encoding gb2312 = Encoding.GetEncoding("gb2312"); 
 
                     foreach (DataRow dr in tempt.Tables["FINISHING_ORDER"].Rows) 
@@ -57,19 +55,13 @@ namespace WPFExcelReport
                         colName = "ABPBESCHICH";
                         // A DBNull value becomes an empty string here, so the column is stored as
                         // "" and not null.
-                        btC = latin1.GetBytes(dr[colName].ToString().Trim());
-                        strC = gb2312.GetString(btC);
-                        dr[colName] = strC;
+                        dr[colName] = gb2312.GetString(latin1.GetBytes(dr[colName].ToString().Trim()));
                         
                         colName = "COMPOSITION";
-                        btC = latin1.GetBytes(dr[colName].ToString().Trim());
-                        strC = gb2312.GetString(btC);
-                        dr[colName] = strC;
+                        dr[colName] = gb2312.GetString(latin1.GetBytes(dr[colName].ToString().Trim()));
 
                         colName = "FACTORY";
-                        btC = latin1.GetBytes(dr[colName].ToString().Trim());
-                        strC = gb2312.GetString(btC);
-                        dr[colName] = strC; 
+                        dr[colName] = gb2312.GetString(latin1.GetBytes(dr[colName].ToString().Trim())); 
                     }
                      
                 }
