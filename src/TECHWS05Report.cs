@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 using System.Data.OleDb;
@@ -22,7 +21,7 @@ namespace WPFExcelReport
             AssignColumns();
         }
 
-        public TECHWS05Report(System.Collections.Generic.Dictionary<string, object> dicParamater)
+        public TECHWS05Report(Dictionary<string, object> dicParamater)
             : base(dicParamater)
         {
             this.strCompany = dicParamater["Company"].ToString().Trim();
@@ -51,7 +50,6 @@ namespace WPFExcelReport
 
         public void REPORT2EXCEL(string fileType)
         {
-            Queue SheetNames = new Queue();
             string strSheetName = "";
             string strTime = "";
 
